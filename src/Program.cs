@@ -66,6 +66,9 @@ internal sealed class _SmallBasicProgram
         wargr = Microsoft.SmallBasic.Library.Text.GetSubText(buf, 9, 2);
         // Seven characters from position 11 on; the display puts a literal "2" in front of them.
         dat = Microsoft.SmallBasic.Library.Text.GetSubText(buf, 11, 7);
+        Microsoft.SmallBasic.Library.GraphicsWindow.BrushColor = "LightGray";
+        Microsoft.SmallBasic.Library.GraphicsWindow.FillRectangle(0, 150, gw, gh);
+        Microsoft.SmallBasic.Library.GraphicsWindow.BrushColor = "Black";
         Microsoft.SmallBasic.Library.GraphicsWindow.DrawText(10, 150, "Długość kodu: " + len);
         Microsoft.SmallBasic.Library.GraphicsWindow.DrawText(10, 200, buf);
         Microsoft.SmallBasic.Library.GraphicsWindow.DrawText(10, 250, "Kwota:" + warzl + " zł " + wargr + " gr");

@@ -16,11 +16,7 @@ namespace Microsoft.SmallBasic.Library
 
         public static implicit operator Primitive(double number) => number.ToString();
 
-        public static Primitive operator +(Primitive left, Primitive right)
-        {
-            double a, b;
-            return left.IsNumber(out a) && right.IsNumber(out b) ? a + b : (Primitive)(left.text + right.text);
-        }
+        public static Primitive operator +(Primitive left, Primitive right) => left.text + right.text;
 
         public static Primitive operator -(Primitive left, Primitive right) => left.ToNumber() - right.ToNumber();
 
@@ -31,8 +27,6 @@ namespace Microsoft.SmallBasic.Library
         public override string ToString() => text ?? "";
 
         internal int ToNumber() => (int)double.Parse(text);
-
-        private bool IsNumber(out double number) => double.TryParse(text, out number);
     }
 
     public static class Text
@@ -47,14 +41,18 @@ namespace Microsoft.SmallBasic.Library
     public static class GraphicsWindow
     {
         internal static readonly Form Window = new Form { ClientSize = new Size(640, 480) };
-        internal static readonly List<(Point At, string Text, Font Font, Brush Brush)> Texts = new List<(Point, string, Font, Brush)>();
+        internal static readonly List<(Rectangle At, string Text, Font Font, Brush Brush)> Texts = new List<(Rectangle, string, Font, Brush)>();
         private static Brush brush;
         private static string fontName;
         private static int fontSize;
 
         static GraphicsWindow()
         {
-            Window.Paint += (sender, e) => Texts.ForEach(t => e.Graphics.DrawString(t.Text, t.Font, t.Brush, t.At));
+            Window.Paint += (sender, e) => Texts.ForEach(t =>
+            {
+                e.Graphics.FillRectangle(t.Brush, t.At);
+                e.Graphics.DrawString(t.Text, t.Font, t.Brush, t.At.Location);
+            });
         }
 
         public static Primitive BackgroundColor { set => Window.BackColor = Color.FromName(value.ToString()); }
@@ -69,9 +67,11 @@ namespace Microsoft.SmallBasic.Library
 
         public static Primitive Height => Window.ClientSize.Height;
 
-        public static void DrawText(Primitive x, Primitive y, Primitive text)
+        public static void DrawText(Primitive x, Primitive y, Primitive text) => FillRectangle(x, y, 0, 0, text.ToString());
+
+        public static void FillRectangle(Primitive x, Primitive y, Primitive width, Primitive height, string text = "")
         {
-            Texts.Add((new Point(x.ToNumber(), y.ToNumber()), text.ToString(), new Font(fontName, fontSize), brush));
+            Texts.Add((new Rectangle(x.ToNumber(), y.ToNumber(), width.ToNumber(), height.ToNumber()), text, new Font(fontName, fontSize), brush));
             Window.Invalidate();
         }
     }
@@ -89,10 +89,7 @@ namespace Microsoft.SmallBasic.Library
             return Add(button, left, top);
         }
 
-        public static void SetSize(Primitive name, Primitive width, Primitive height)
-        {
-            GraphicsWindow.Window.Controls[name.ToNumber()].Size = new Size(width.ToNumber(), height.ToNumber());
-        }
+        public static void SetSize(Primitive name, Primitive width, Primitive height) => GraphicsWindow.Window.Controls[name.ToNumber()].Size = new Size(width.ToNumber(), height.ToNumber());
 
         public static Primitive GetTextBoxText(Primitive name) => GraphicsWindow.Window.Controls[name.ToNumber()].Text;
 

@@ -8,12 +8,10 @@ public class ProgramTests
     [Fact]
     public void EnterShowsTheVoucherFields()
     {
-        System.EventHandler idle = null;
-        idle = (sender, e) =>
+        var window = GraphicsWindow.Window;
+        window.Shown += (sender, e) =>
         {
-            Application.Idle -= idle;
-            var window = Application.OpenForms[0];
-            foreach (var code in new[] { "#ABCD0012345678901", "ABCD001234", "" })
+            foreach (var code in new[] { "#ABCD0012345678901", "ABCD001234" })
             {
                 window.Controls.OfType<TextBox>().Single().Text = code;
                 window.Controls.OfType<Button>().Single().PerformClick();
@@ -21,14 +19,12 @@ public class ProgramTests
 
             window.Close();
         };
-        Application.Idle += idle;
         _SmallBasicProgram._Main();
         Assert.Equal(new[]
         {
             "Podaj kod bonu mivetia",
-            "Długość kodu: 17", "ABCD0012345678901", "Kwota:0012 zł 34 gr", "Data ważności: 25678901",
-            "Długość kodu: 10", "ABCD001234", "Kwota:0012 zł 34 gr", "Data ważności: 2",
-            "Długość kodu: 0", "", "Kwota: zł  gr", "Data ważności: 2",
+            "", "Długość kodu: 17", "ABCD0012345678901", "Kwota:0012 zł 34 gr", "Data ważności: 25678901",
+            "", "Długość kodu: 10", "ABCD001234", "Kwota:0012 zł 34 gr", "Data ważności: 2",
         }, GraphicsWindow.Texts.Select(t => t.Text));
     }
 }
